@@ -91,7 +91,7 @@ public class Host {
 		var bolt = Find("Bolt").GetComponent<Bolt>();
 		var debris = Find("Debris").GetComponent<Debris>();
 		return $"Arena | Wizard life {wizard.GetComponent<Wizard>().Life} flames {wizard.GetComponentsInChildren<Light>().Count(l => l.enabled)} at {wizard.transform.position}"
-			+ $" | Bolt {(bolt.collider.enabled ? "flying" : "aiming")} {bolt.type} at {bolt.transform.position} | Ball force {debris.CoupledDebris.rigidbody.force}"
+			+ $" | Bolt {(bolt.collider.enabled ? "flying" : "aiming")} {bolt.type} at {bolt.transform.position} | Ball force {Find("Ball").GetComponent<Rigidbody>().force}"
 			+ $" | Debris force {debris.rigidbody.force} glow {debris.Material.color.r:F2} | sounds {AudioSource.played}";
 	}
 }
