@@ -35,7 +35,7 @@ public class Host {
 			var debris = new GameObject("Debris", typeof(Rigidbody), typeof(Collider), typeof(Debris)).GetComponent<Debris>();
 			objects = new List<GameObject> { wizard.gameObject, bolt.gameObject, ball.gameObject, debris.gameObject };
 			wizard.index = 1;
-			for(int i = 0; i < 4; i++)
+			for(int i = 0; i < wizard.Life; i++)
 			{
 				var flame = new GameObject("Flame", typeof(ParticleEmitter), typeof(Light));
 				flame.transform.parent = wizard.transform;
